@@ -13,9 +13,9 @@ namespace DrawMethod_ZSD_Z_KJ
 {
     public class DrawMethod_ZSD_Z_KJ:IDrawMethod
     {
-        public ValueTuple<string[], Action<Dictionary<string, string>,Dictionary<string, double>,List<ulong>>> DrawMethod()
+        public (string[], Action<Dictionary<string, string>,Dictionary<string, double>,List<ulong>>) DrawMethod()
         {
-            return new ValueTuple<string[], Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>>>(
+            return (
                 new string[] { "ZSD_Z_KJ" },
                 delegate (Dictionary<string, string> s, Dictionary<string, double> d, List<ulong> tempIds)
                 {
